@@ -73,7 +73,7 @@ namespace Vellalix
             // miExport
             // 
             this.miExport.Name = "miExport";
-            this.miExport.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.X)));
+            this.miExport.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.E)));
             this.miExport.Size = new System.Drawing.Size(52, 23);
             this.miExport.Text = "Export";
             this.miExport.Click += new System.EventHandler(this.miExport_Click);

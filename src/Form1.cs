@@ -99,6 +99,13 @@ namespace Vellalix
             {
                 MessageBox.Show("Can't open the DB: " + ex.Message);
             }
+            // db init: creates the tables on a fresh file and leaves an existing one as it is
+            SQLiteCommand init = conn.CreateCommand();
+            init.CommandText = @"CREATE TABLE IF NOT EXISTS tree (id INTEGER PRIMARY KEY, name TEXT);
+            CREATE TABLE IF NOT EXISTS element (element_id INTEGER PRIMARY KEY, tree_id INTEGER, parent_element_id INTEGER, short TEXT, word TEXT);
+            CREATE TABLE IF NOT EXISTS settings (lasttree TEXT);
+            INSERT INTO settings (lasttree) SELECT '' WHERE NOT EXISTS (SELECT * FROM settings)";
+            init.ExecuteNonQuery();
             // Fills the Load menu at startup as well, not only when the menu opens.
             miLoad_DropDownOpening(null, null);
             theTree.MouseWheel += TheTree_MouseWheel;
@@ -147,8 +154,8 @@ namespace Vellalix
             treeid = (long)cmd.ExecuteScalar();
 
             // The recursive query rebuilds each key's dotted path from the top-level letter down,
-            // so a child of "E" under "T" gets "T.E". Rows come back ordered by element_id, and
-            // the loop below relies on every parent row arriving before its children.
+            // so a child of "E" under "T" gets "T.E". Rows come back by depth (the length of the
+            // path), siblings by element_id, so every parent row arrives before its children.
             cmd.CommandText = @" WITH RECURSIVE el(element_id,parent_element_id,short,word) 
 			AS(SELECT element_id, parent_element_id, short, word
 			FROM ELEMENT WHERE tree_id = @treeid AND parent_element_id IS null
@@ -157,7 +164,7 @@ namespace Vellalix
 			 FROM el, ELEMENT
 			 WHERE element.parent_element_id = el.element_id
         )
-        SELECT element_id,parent_element_id,short,word FROM el ORDER BY element_id";
+        SELECT element_id,parent_element_id,short,word FROM el ORDER BY length(short), element_id";
             cmd.Parameters.AddWithValue("@treeid", treeid);
             rdr = (SQLiteDataReader) cmd.ExecuteReader();
             theTree.BeginUpdate();
@@ -194,8 +201,7 @@ namespace Vellalix
                 if (!rdr.IsDBNull(1))
                 {
                     el = rdr.GetInt32(1);
-                    // The parent's path must already be in the lookup table; a child whose id is
-                    // lower than its parent's would throw KeyNotFoundException here.
+                    // The parent's path is already in the lookup table, as parents come first.
                     string tempshort = lookUpTable[el];
                     // Matching on the full dotted path, not the displayed text, keeps same-letter
                     // keys on different branches apart.
