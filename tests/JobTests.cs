@@ -282,21 +282,21 @@ public class JobTests : IDisposable
         // Ctrl held down, as the X11 keyboard of Mono's Windows Forms records it.
         var keyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         var keys = (byte[])keyboard.GetType().GetField("key_state_table", Private).GetValue(keyboard);
-        var wheel = typeof(Control).GetMethod("OnMouseWheel", Private);
+        void Wheel(int delta) => typeof(Control).GetMethod("OnMouseWheel", Private).Invoke(Tree, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, delta) });
         keys[(int)Keys.ControlKey] = 0x80;
         try
         {
-            wheel.Invoke(Tree, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
+            Wheel(120);
             Assert.Equal(9.25f, Tree.Font.Size);
-            wheel.Invoke(Tree, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120) });
-            wheel.Invoke(Tree, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120) });
+            Wheel(-120);
+            Wheel(-120);
             Assert.Equal(8.25f, Tree.Font.Size);
         }
         finally
         {
             keys[(int)Keys.ControlKey] = 0;
         }
-        wheel.Invoke(Tree, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
+        Wheel(120);
         Assert.Equal(8.25f, Tree.Font.Size);
     }
 
