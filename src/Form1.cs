@@ -94,18 +94,20 @@ namespace Vellalix
             try
             {
                 conn.Open();
+                // db init: creates the tables on a fresh file and leaves an existing one as it is
+                SQLiteCommand init = conn.CreateCommand();
+                init.CommandText = @"CREATE TABLE IF NOT EXISTS tree (id INTEGER PRIMARY KEY, name TEXT);
+                CREATE TABLE IF NOT EXISTS element (element_id INTEGER PRIMARY KEY, tree_id INTEGER, parent_element_id INTEGER, short TEXT, word TEXT);
+                CREATE TABLE IF NOT EXISTS settings (lasttree TEXT);
+                INSERT INTO settings (lasttree) SELECT '' WHERE NOT EXISTS (SELECT * FROM settings)";
+                init.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Can't open the DB: " + ex.Message);
+                // Nothing works without the file, so the program ends here.
+                Environment.Exit(1);
             }
-            // db init: creates the tables on a fresh file and leaves an existing one as it is
-            SQLiteCommand init = conn.CreateCommand();
-            init.CommandText = @"CREATE TABLE IF NOT EXISTS tree (id INTEGER PRIMARY KEY, name TEXT);
-            CREATE TABLE IF NOT EXISTS element (element_id INTEGER PRIMARY KEY, tree_id INTEGER, parent_element_id INTEGER, short TEXT, word TEXT);
-            CREATE TABLE IF NOT EXISTS settings (lasttree TEXT);
-            INSERT INTO settings (lasttree) SELECT '' WHERE NOT EXISTS (SELECT * FROM settings)";
-            init.ExecuteNonQuery();
             // Fills the Load menu at startup as well, not only when the menu opens.
             miLoad_DropDownOpening(null, null);
             theTree.MouseWheel += TheTree_MouseWheel;
@@ -313,6 +315,7 @@ namespace Vellalix
                 tsm.Click += loadtreeToolStripMenuItem_Click;
                 miLoad.DropDownItems.Add(tsm);
             }
+            rdr.Close();
         }
 
         private void loadtreeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -323,6 +326,9 @@ namespace Vellalix
         private void miEdit_Click(object sender, EventArgs e)
         {
             string shorttemp;
+            // No tree loaded, or the tree's top node, which has no element row: nothing to edit.
+            if (theTree.SelectedNode == null || ((Nodetag)theTree.SelectedNode.Tag).id == 0)
+                return;
             string neword = Microsoft.VisualBasic.Interaction.InputBox("Please enter new key value", "New value", theTree.SelectedNode.ToolTipText);
             // An empty input, which InputBox also returns on Cancel, leaves the key untouched.
             if (neword == "")
@@ -462,6 +468,9 @@ namespace Vellalix
 
         private void miClear_Click(object sender, EventArgs e)
         {
+            // As in miEdit_Click: the top node has no element row to clear.
+            if (theTree.SelectedNode == null || ((Nodetag)theTree.SelectedNode.Tag).id == 0)
+                return;
             if (MessageBox.Show("Are you sure you want to clear this tree?", theTree.SelectedNode.Text, MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
             {
                 Nodetag tag = (Nodetag)theTree.SelectedNode.Tag;
@@ -499,6 +508,8 @@ namespace Vellalix
 
         private void miRenode_Click(object sender, EventArgs e)
         {
+            if (theTree.SelectedNode == null)
+                return;
             if (theTree.SelectedNode.Nodes.Count == 0)
             {
                 MessageBox.Show("No sub-tree to remap.");
