@@ -112,7 +112,7 @@ namespace Vellalix
             miLoad_DropDownOpening(null, null);
             theTree.MouseWheel += TheTree_MouseWheel;
             // find out if there was a last tree to open
-            SQLiteCommand cmd = (SQLiteCommand)conn.CreateCommand();
+            SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = "SELECT lasttree from settings";
             // Assumes the settings table exists; ExecuteScalar gives null when it has no row.
             string lasttree = (string)cmd.ExecuteScalar();
@@ -168,7 +168,7 @@ namespace Vellalix
         )
         SELECT element_id,parent_element_id,short,word FROM el ORDER BY length(short), element_id";
             cmd.Parameters.AddWithValue("@treeid", treeid);
-            rdr = (SQLiteDataReader) cmd.ExecuteReader();
+            rdr = cmd.ExecuteReader();
             theTree.BeginUpdate();
             theTree.Nodes.Clear();
             TreeNode rootNode = new TreeNode( TreeName );
