@@ -182,7 +182,7 @@ namespace Vellalix
 
             while (rdr.Read())
             {
-                int id, el;
+                int id, parentid;
                 string shor = rdr.GetString(2);
                 string word;
                 if(!rdr.IsDBNull(3))
@@ -202,18 +202,18 @@ namespace Vellalix
                 
                 if (!rdr.IsDBNull(1))
                 {
-                    el = rdr.GetInt32(1);
+                    parentid = rdr.GetInt32(1);
                     // The parent's path is already in the lookup table, as parents come first.
-                    string tempshort = lookUpTable[el];
+                    string parentshort = lookUpTable[parentid];
                     // Matching on the full dotted path, not the displayed text, keeps same-letter
                     // keys on different branches apart.
-                    TreeNode childNode = GetNode(tempshort);
-                    childNode.Nodes.Add(tn);
+                    TreeNode parentNode = GetNode(parentshort);
+                    parentNode.Nodes.Add(tn);
                     lookUpTable.Add(id, shor);
                 }
                 else
                 {
-                    el = -1;
+                    parentid = -1;
                     rootNode.Nodes.Add(tn);
                     lookUpTable.Add(id, shor);
                 }
