@@ -37,10 +37,10 @@ namespace Vellalix
                 }
                 else
                 {
-                    string achk = ((Nodetag)node.Tag).shor;
+                    string nodeshort = ((Nodetag)node.Tag).shor;
                     if (nodots)
-                        achk = achk.Replace(".", "");
-                    if (achk == lookfor)
+                        nodeshort = nodeshort.Replace(".", "");
+                    if (nodeshort == lookfor)
                         return node;
                 }
 
@@ -70,11 +70,11 @@ namespace Vellalix
                 }
                 else
                 {
-                    string achk = ((Nodetag)node.Tag).shor;
+                    string nodeshort = ((Nodetag)node.Tag).shor;
                     if (nodots)
-                        achk = achk.Replace(".", "");
+                        nodeshort = nodeshort.Replace(".", "");
                     
-                    if (achk == lookfor)
+                    if (nodeshort == lookfor)
                         return node;
                 }
                 tn = GetNode(lookfor, node, textsearch, nodots);
