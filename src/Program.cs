@@ -21,11 +21,9 @@ namespace Vellalix
         {
             foreach (TreeNode node in nodes)
             {
-                {
-                    yield return node;
-                    foreach (var child in Descendants(node.Nodes))
-                        yield return child;
-                }
+                yield return node;
+                foreach (var child in Descendants(node.Nodes))
+                    yield return child;
             }
         }
         /// <summary>
